@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ChartboostManager : MonoBehaviour
+{
+    public void showchartBoost()
+    {
+        if (PlayerPrefs.GetInt("RemoveAds") != 1)
+        {
+            AdNetwork.ShowInterstitial();
+        }
+    }
+}
