@@ -13,7 +13,7 @@ public class check_destination : MonoBehaviour
 	private IndicatorTarget temp;
 
 	public GameObject TArgetin;
-	private UnityEngine.AI.NavMeshAgent agent;
+	private NavMeshAgent agent;
 
 	public	Transform destination;
 	public GameObject TEmpIndicator;
@@ -31,7 +31,7 @@ public class check_destination : MonoBehaviour
 	{
 		lc = FindObjectOfType<Level_Controller>();
 		lm = FindObjectOfType<Level_Manager>();
-		agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+		agent = GetComponent<NavMeshAgent>();
 		help.SetActive(false);
 	}
 	
