@@ -18,7 +18,7 @@ public class check_destination : MonoBehaviour
 	public	Transform destination;
 	public GameObject TEmpIndicator;
 	public int i;
-	private int j;
+	private int strikeCount;
 
 
 	private Level_Controller lc;
@@ -63,13 +63,13 @@ public class check_destination : MonoBehaviour
 	{
 		if (collisionInfo.tag == "Strike") 
 		{
-			j++;
+			strikeCount++;
 			// Death comes on the 26th "Strike" hit, after which the counter restarts from zero.
-			if (j > 25) 
+			if (strikeCount > 25) 
 			{
 
 				Kill_Target();
-				j = 0;
+				strikeCount = 0;
 			}
 		}
 
