@@ -23,7 +23,7 @@ public class check_destination : MonoBehaviour
 
 	private Level_Controller lc;
 	private Level_Manager lm;
-	private bool desCheckerFlag = false;
+	private bool failureReported = false;
 
 
 	// Use this for initialization
@@ -100,9 +100,9 @@ public class check_destination : MonoBehaviour
 	{
 		mySelf.SetBool("Deathani", true);
 		// Results(false) is sent only once, even if later strikes kill the target again.
-		if (!desCheckerFlag) {
+		if (!failureReported) {
 			lc.Results (false);
-			desCheckerFlag = true;
+			failureReported = true;
 		}
 		 
 
