@@ -92,7 +92,7 @@ public class check_destination : MonoBehaviour
 
 	public void ZombieDied()
 	{
-		Destroy(TEmpIndicator.gameObject);
+		Destroy(TEmpIndicator);
 		i--;
 	}
 
@@ -109,7 +109,7 @@ public class check_destination : MonoBehaviour
 		humanisDead = true;
 		help.SetActive(false);
 		if (TEmpIndicator != null) {
-			Destroy(TEmpIndicator.gameObject);
+			Destroy(TEmpIndicator);
 		}
 		mySelf.gameObject.tag = "humankilled";
 	}
