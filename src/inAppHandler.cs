@@ -30,8 +30,6 @@ public class inAppHandler : MonoBehaviour {
             PlayGamesScript.AddScoreToLeaderboard("LEADERBOARD_ID", PlayerPrefs.GetInt("Coins", 0));
         }
 
-        int coins = PlayerPrefs.GetInt("Coins");
-
 
         menu.SetActive(true);
         inapp.SetActive(false);
